@@ -88,6 +88,8 @@ namespace FenXi
 
         private ToolStripMenuItem huamian_alarmhelp;
 
+        private ToolStripMenuItem history_review;
+
         //一标仪------------------
         Frm_movie m_movie = null;
 
@@ -213,6 +215,9 @@ namespace FenXi
 
             // Resets the per-project state. Enabling First_loadTimer schedules the plant display
             // to open on its first tick.
+            AddHuamianMenu();
+            m_Exchange_DataSet.Reset();
+            m_exp_data.Reset();
             m_brunmode = 1;
             this.gongju_sikaotisumit.Visible = false;
             m_firstloadflag = 0;
@@ -1763,6 +1768,7 @@ namespace FenXi
             this.gongju_sikaotisumit = new System.Windows.Forms.ToolStripMenuItem();
             this.is_pingfen_out = new System.Windows.Forms.ToolStripMenuItem();
             this.score_line = new System.Windows.Forms.ToolStripMenuItem();
+            this.history_review = new System.Windows.Forms.ToolStripMenuItem();
             this.bangzhu = new System.Windows.Forms.ToolStripMenuItem();
             this.help_context = new System.Windows.Forms.ToolStripMenuItem();
             this.bangzhu_fankui = new System.Windows.Forms.ToolStripMenuItem();
@@ -1819,6 +1825,7 @@ namespace FenXi
             this.ToolMenuGongyi.Name = "ToolMenuGongyi";
             this.ToolMenuGongyi.Size = new System.Drawing.Size(43, 20);
             this.ToolMenuGongyi.Text = "工艺";
+            this.ToolMenuGongyi.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.ToolMenuGongyi_DropDownItemClicked);
             // 
             // gongyi_zonglan
             // 
@@ -1926,6 +1933,7 @@ namespace FenXi
             this.huamian.Name = "huamian";
             this.huamian.Size = new System.Drawing.Size(43, 20);
             this.huamian.Text = "画面";
+            this.huamian.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.ToolMenuHuamian_DropDownItemClicked);
             // 
             // huamian_liuchengtu
             // 
@@ -1985,6 +1993,7 @@ namespace FenXi
             this.shezhi.Size = new System.Drawing.Size(43, 20);
             this.shezhi.Text = "设置";
             this.shezhi.Visible = false;
+            this.shezhi.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.ToolMenuSetting_DropDownItemClicked);
             // 
             // shezhi_lianhe
             // 
@@ -2032,11 +2041,13 @@ namespace FenXi
             this.setting_Timer,
             this.gongju_sikaotisumit,
             this.is_pingfen_out,
-            this.score_line});
+            this.score_line,
+            this.history_review});
             this.gongju.Name = "gongju";
             this.gongju.Size = new System.Drawing.Size(43, 20);
             this.gongju.Text = "工具";
             this.gongju.DropDownOpened += new System.EventHandler(this.gongju_DropDownOpened);
+            this.gongju.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.ToolMenuTool_DropDownItemClicked);
             // 
             // gongju_duqu
             // 
@@ -2091,6 +2102,13 @@ namespace FenXi
             this.score_line.Visible = false;
             this.score_line.Click += new System.EventHandler(this.score_line_Click);
             // 
+            // history_review
+            // 
+            this.history_review.Name = "history_review";
+            this.history_review.Size = new System.Drawing.Size(170, 22);
+            this.history_review.Text = "历史回顾";
+            this.history_review.Click += new System.EventHandler(this.history_review_Click);
+            // 
             // bangzhu
             // 
             this.bangzhu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -2102,6 +2120,7 @@ namespace FenXi
             this.bangzhu.Name = "bangzhu";
             this.bangzhu.Size = new System.Drawing.Size(43, 20);
             this.bangzhu.Text = "帮助";
+            this.bangzhu.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.ToolMenuHelp_DropDownItemClicked);
             // 
             // help_context
             // 

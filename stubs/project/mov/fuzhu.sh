@@ -1,0 +1,3 @@
+#!/bin/sh
+# Sample helper program: records that it was started.
+echo "fuzhu $(date)" >> "$(dirname "$0")/fuzhu.log"
