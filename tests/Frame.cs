@@ -30,7 +30,7 @@ static class Frame
         FenXi_GC_Main frm = new FenXi_GC_Main();
         frm.ReadLogin(login);
         frm.Show();
-        Pump(700);
+        Pump(1000);
         return frm;
     }
 
