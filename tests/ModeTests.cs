@@ -16,6 +16,15 @@ public class ModeTests
         return string.Concat(names.Select(n => Frame.Item(frm, n).Available ? "1" : "0"));
     }
 
+    static FenXi_GC_Main StartInMode(int mode, int flag)
+    {
+        FenXi_GC_Main frm = Frame.Start();
+        frm.m_runmode = mode;
+        frm.m_exampaer = new ExamPaper();
+        frm.m_exampaer.m_examflag = flag;
+        return frm;
+    }
+
     [Theory]
     [InlineData(1, 0, "00111111")]
     [InlineData(2, 0, "00000110")]
@@ -26,14 +35,11 @@ public class ModeTests
     [InlineData(5, 0, "00111111")]
     public void ChangeMode_SetsTheProcessMenuForModeAndExamFlag(int mode, int flag, string shown)
     {
-        FenXi_GC_Main frm = Frame.Start();
+        FenXi_GC_Main frm = StartInMode(mode, flag);
         foreach (string name in Gongyi)
         {
             Frame.Item(frm, name).Visible = !Frame.Item(frm, name).Available;
         }
-        frm.m_runmode = mode;
-        frm.m_exampaer = new ExamPaper();
-        frm.m_exampaer.m_examflag = flag;
         frm.ChangeMode();
         Assert.Equal(shown, Shown(frm, Gongyi));
         Assert.Equal(flag != 1 && flag != 3 || mode < 3, frm.m_pingfenfrm.isvisible);
@@ -102,10 +108,7 @@ public class ModeTests
     [InlineData(4, 0, "单机运行")]
     public void StatusBar_ShowsTheRunMode(int mode, int flag, string text)
     {
-        FenXi_GC_Main frm = Frame.Start();
-        frm.m_runmode = mode;
-        frm.m_exampaer = new ExamPaper();
-        frm.m_exampaer.m_examflag = flag;
+        FenXi_GC_Main frm = StartInMode(mode, flag);
         Frame.Tick(frm);
         Assert.Equal(text + "（未连接教师站）", Frame.Item(frm, "toolStripStatusLabel2").Text);
         Assert.Equal("DCS集散控制系统--气相色谱仪", Frame.Item(frm, "toolStripStatusLabel1").Text);

@@ -87,12 +87,10 @@ namespace PispNetMain
     {
         public event MessageReceiveHandler ReceiveMessage;
         public DataSet m_Exchange_DataSet = null;
-        public PointLib m_pointlib;
         public int m_state;
 
         public Frm_PSDC(PointLib pointlib, string path, int state)
         {
-            m_pointlib = pointlib;
             m_state = state;
             Text = "流程图画面";
             Controls.Add(new Label() { Text = path, Dock = DockStyle.Fill });
