@@ -1202,9 +1202,10 @@ namespace FenXi
                     run_str = "联合操作";
                     break;
 
-                // Mode 3 reads m_exampaer without a null check, so the exam paper must exist
-                // before this mode is set. Flags outside 0 to 3 keep "考核模式".
+                // Modes 3 and 4 read m_exampaer without a null check, so the exam paper must exist
+                // before either mode is set. Flags outside 0 to 3 keep "考核模式".
                 case 3:
+                case 4:
                     run_str = "考核模式";
                     if (this.m_exampaer.m_examflag == 1)
                     {

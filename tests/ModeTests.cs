@@ -105,7 +105,7 @@ public class ModeTests
     [InlineData(3, 2, "自由练习模式")]
     [InlineData(3, 3, "联合操作")]
     [InlineData(3, 7, "考核模式")]
-    [InlineData(4, 0, "单机运行")]
+    [InlineData(4, 0, "培训模式")]
     public void StatusBar_ShowsTheRunMode(int mode, int flag, string text)
     {
         FenXi_GC_Main frm = StartInMode(mode, flag);
