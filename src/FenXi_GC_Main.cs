@@ -249,7 +249,7 @@ namespace FenXi
             m_Exchange_DataSet.Tables.Add("student_info");
             m_Exchange_DataSet.Tables["student_info"].Columns.Add("name");
             m_Exchange_DataSet.Tables["student_info"].Columns.Add("number");
-            System.Data.DataRowCollection dr = ((System.Data.DataTable)m_Exchange_DataSet.Tables["student_info"]).Rows;
+            System.Data.DataRowCollection dr = m_Exchange_DataSet.Tables["student_info"].Rows;
             dr.Add(new object[] { this.StudentName, this.StudentNumber });
 
             this.First_loadTimer.Enabled = true;
@@ -367,8 +367,8 @@ namespace FenXi
                 return;
             // Popups open at the current point-lib drawing position, shifted by the form's screen
             // offset and 25 px down. yibiaoweizhi later clamps this position.
-            yibiao_xx = (int)Convert.ToInt32(m_pointlib.CurXDia) + this.Left;
-            yibiao_yy = (int)Convert.ToInt32(m_pointlib.CurYDia) + this.Top;
+            yibiao_xx = Convert.ToInt32(m_pointlib.CurXDia) + this.Left;
+            yibiao_yy = Convert.ToInt32(m_pointlib.CurYDia) + this.Top;
             yibiao_yy = yibiao_yy + 25;
 
             // Prefill every slot with "aa" so slots that splitsring does not fill still compare
@@ -506,9 +506,9 @@ namespace FenXi
                     flash.Text = splitbuffer[2];
                     // The Flash control gets the requested size, and the form is sized around it
                     // with the same +6 and +25 frame margins as the movie popup.
-                    flash.axShockwaveFlash1.Width = (int)Convert.ToInt16(splitbuffer[3]);
+                    flash.axShockwaveFlash1.Width = Convert.ToInt16(splitbuffer[3]);
                     flash.Width = flash.axShockwaveFlash1.Width + 6;
-                    flash.axShockwaveFlash1.Height = (int)Convert.ToInt16(splitbuffer[4]);
+                    flash.axShockwaveFlash1.Height = Convert.ToInt16(splitbuffer[4]);
                     flash.Height = flash.axShockwaveFlash1.Height + 25;
                     string flashpath = m_strWorkPath + "Mov\\" + splitbuffer[1];
                     if (!File.Exists(flashpath))
