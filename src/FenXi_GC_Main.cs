@@ -229,8 +229,6 @@ namespace FenXi
                 First_loadTimer.Tag = item1.Tag;
                 First_loadTimer.Enabled = true;
             }
-            string[] studentinfo;
-            studentinfo = new string[] { this.StudentName, this.StudentClass, this.StudentNumber, Convert.ToString(ExpDate.Year) + "-" + Convert.ToString(ExpDate.Month) + "-" + Convert.ToString(ExpDate.Day), this.PeixunName };
             this.WindowState = FormWindowState.Maximized;
 
             //读实验数据-----------------------
@@ -249,8 +247,7 @@ namespace FenXi
             m_Exchange_DataSet.Tables.Add("student_info");
             m_Exchange_DataSet.Tables["student_info"].Columns.Add("name");
             m_Exchange_DataSet.Tables["student_info"].Columns.Add("number");
-            System.Data.DataRowCollection dr = m_Exchange_DataSet.Tables["student_info"].Rows;
-            dr.Add(new object[] { this.StudentName, this.StudentNumber });
+            m_Exchange_DataSet.Tables["student_info"].Rows.Add(new object[] { this.StudentName, this.StudentNumber });
 
             this.First_loadTimer.Enabled = true;
 
@@ -265,7 +262,6 @@ namespace FenXi
             string path = m_strWorkPath + "env\\huamiancaidan.anc";
             if (File.Exists(path))
             {
-                StringBuilder sbl = new StringBuilder();
                 // The file is read as GB2312, so captions must be saved in that encoding or they
                 // will be garbled.
                 using (StreamReader sr = new StreamReader(path, Encoding.GetEncoding("GB2312")))
@@ -388,14 +384,11 @@ namespace FenXi
                 }
                 else if (splitbuffer[0] == "SHOWDIALOG" || splitbuffer[0] == "DIALOG")     //showdialog
                 {
-                    int controltype = 1;
-                    int changetype = 1;
-                    string newpointname = "";
                     string[] words = new string[2] { "", "" };
                     string[] fullname;
                     int arrLen;
-                    // A point name without a field defaults to OP. For example, "FIC101" becomes
-                    // "FIC101.OP", while "FIC101.PV" keeps PV.
+                    // A point name without a field defaults to OP. For example, "FIC101" gets OP,
+                    // while "FIC101.PV" keeps PV.
                     fullname = splitbuffer[1].Split('.');
                     arrLen = fullname.Length;
                     if (arrLen >= 2)
@@ -411,38 +404,6 @@ namespace FenXi
                     else
                     {
                         return;
-                    }
-
-                    newpointname = words[0] + "." + words[1];
-                    switch (splitbuffer[2])
-                    {
-                        case "1":
-                            controltype = 1;
-                            break;
-                        case "2":
-                            controltype = 2;
-                            break;
-                        case "3":
-                            controltype = 3;
-                            break;
-                        default:
-                            controltype = 1;
-                            break;
-                    }
-                    switch (splitbuffer[3])
-                    {
-                        case "1":
-                            changetype = 1;
-                            break;
-                        case "2":
-                            changetype = 2;
-                            break;
-                        case "3":
-                            changetype = 3;
-                            break;
-                        default:
-                            changetype = 1;
-                            break;
                     }
 
                     short pointindex;
@@ -1396,8 +1357,6 @@ namespace FenXi
                 curalarmtable.Columns.Add("pointname");
                 curalarmtable.Columns.Add("alamstyle");
             }
-            string m_value = "";
-            DataRow dr = curalarmtable.NewRow();
             if (m_curalamstr == null)
             {
                 return;
@@ -1421,8 +1380,7 @@ namespace FenXi
                             }
                             else
                             {
-                                System.Data.DataRowCollection dr_ = curalarmtable.Rows;
-                                dr_.Add(new object[] { pointname, alamstyle });
+                                curalarmtable.Rows.Add(new object[] { pointname, alamstyle });
                             }
                         }
                     }
