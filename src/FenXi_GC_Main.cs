@@ -374,8 +374,8 @@ namespace FenXi
             int len = 0;
             // Keywords are matched on the upper-cased copy. OnMainCommand always receives the
             // original cmsstr, so its case is kept.
-            string tem = cmsstr.ToUpper();
-            len = splitsring(splitbuffer, tem);
+            string upperstr = cmsstr.ToUpper();
+            len = splitsring(splitbuffer, upperstr);
             if (len >= 2)
             {
                 if (splitbuffer[0] == "G" || splitbuffer[0] == "SHOWFILE") //shwofile 
@@ -493,11 +493,11 @@ namespace FenXi
             {
                 // Single-token commands: the two keywords open the workstation plug-in or the
                 // plant display. Anything else is passed to the base handler.
-                if (tem == "SHOWWORKSTATION")   //显示工作站
+                if (upperstr == "SHOWWORKSTATION")   //显示工作站
                 {
                     Load_Work_Station();
                 }
-                else if (tem == "SHOWPSDC")   //显示主界面
+                else if (upperstr == "SHOWPSDC")   //显示主界面
                 {
                     Load_Main_PSDC();
                 }
@@ -635,11 +635,11 @@ namespace FenXi
 
         private void shezhi_lianhe_Click(object sender, System.EventArgs e)
         {
-            FrmUnion m_FrmUnion = new FrmUnion();
-            m_FrmUnion.ReceiveMessage += new NetWorkingLib.MessageReceiveHandler(event_ReceiveMessage);
-            m_FrmUnion.m_unionmode = m_unionmode;
-            m_FrmUnion.m_unionservername = m_unionservername;
-            m_FrmUnion.ShowDialog();
+            FrmUnion frmunion = new FrmUnion();
+            frmunion.ReceiveMessage += new NetWorkingLib.MessageReceiveHandler(event_ReceiveMessage);
+            frmunion.m_unionmode = m_unionmode;
+            frmunion.m_unionservername = m_unionservername;
+            frmunion.ShowDialog();
         }
 
 
@@ -659,17 +659,17 @@ namespace FenXi
             ShowSetClock();
         }
         //一表仪位置设置
-        private void yibiaoweizhi(System.Windows.Forms.Form frmname)
+        private void yibiaoweizhi(System.Windows.Forms.Form yibiaofrm)
         {
             // Keep the popup inside the main window. The right edge leaves 10 px. The bottom
             // leaves 54 + 22 + 10 px for the menu, status bar and margin. For example, with Height
             // 768 and a 300 px popup, Top is limited to 382.
-            if (yibiao_xx > this.Width - 10 - frmname.Width)
-                yibiao_xx = this.Width - 10 - frmname.Width;
-            if (yibiao_yy > this.Height - 54 - 22 - 10 - frmname.Height)
-                yibiao_yy = this.Height - 54 - 22 - 10 - frmname.Height;
-            frmname.Left = yibiao_xx;
-            frmname.Top = yibiao_yy;
+            if (yibiao_xx > this.Width - 10 - yibiaofrm.Width)
+                yibiao_xx = this.Width - 10 - yibiaofrm.Width;
+            if (yibiao_yy > this.Height - 54 - 22 - 10 - yibiaofrm.Height)
+                yibiao_yy = this.Height - 54 - 22 - 10 - yibiaofrm.Height;
+            yibiaofrm.Left = yibiao_xx;
+            yibiaofrm.Top = yibiao_yy;
         }
 
         private void gongju_sikaotisumit_Click(object sender, System.EventArgs e)
@@ -1567,8 +1567,8 @@ namespace FenXi
                 string sdllname = sPath + "Analysis.dll";
                 if (File.Exists(sdllname))
                 {
-                    Assembly m_dllassembly = Assembly.LoadFrom(sdllname);
-                    Type[] types = m_dllassembly.GetTypes();
+                    Assembly dllassembly = Assembly.LoadFrom(sdllname);
+                    Type[] types = dllassembly.GetTypes();
                     foreach (Type t in types)
                     {
                         if (t.Namespace == "Analysis" && t.Name == "WorkStation_Base")
@@ -1594,8 +1594,8 @@ namespace FenXi
                 }
                 else
                 {
-                    FrmInfomation m_frminfo = new FrmInfomation("警告", "没有发现工作站组件", 3);
-                    m_frminfo.Show();
+                    FrmInfomation frminfo = new FrmInfomation("警告", "没有发现工作站组件", 3);
+                    frminfo.Show();
                 }
             }
         }
