@@ -384,11 +384,12 @@ namespace FenXi
                 }
                 else if (splitbuffer[0] == "SHOWDIALOG" || splitbuffer[0] == "DIALOG")     //showdialog
                 {
+                    string newpointname = "";
                     string[] words = new string[2] { "", "" };
                     string[] fullname;
                     int arrLen;
-                    // A point name without a field defaults to OP. For example, "FIC101" gets OP,
-                    // while "FIC101.PV" keeps PV.
+                    // A point name without a field defaults to OP. For example, "FIC101" becomes
+                    // "FIC101.OP", while "FIC101.PV" keeps PV.
                     fullname = splitbuffer[1].Split('.');
                     arrLen = fullname.Length;
                     if (arrLen >= 2)
@@ -406,6 +407,7 @@ namespace FenXi
                         return;
                     }
 
+                    newpointname = words[0] + "." + words[1];
                     short pointindex;
                     pointindex = -1;
                     // pointindex stays -1 if the point lib does not find the tag. The value is
